@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class HeliAIReturn : MonoBehaviour
+{
+	public float verticalDistance;
+
+	public float maxMovementSpeed;
+
+	public Transform target;
+
+	[NonSerialized]
+	public static bool heliDepart;
+
+	public GameObject heliChild;
+
+	public virtual void Start()
+	{
+		heliDepart = false;
+	}
+
+	public virtual void Update()
+	{
+		Vector3 forward = target.position - base.transform.position;
+		forward.y += verticalDistance;
+		base.transform.position += Vector3.Min(forward * Time.deltaTime, forward.normalized * maxMovementSpeed * Time.deltaTime);
+		HeliAI.heliEnemiesJumpOut = false;
+		HeliScriptInvoke.shouldInstanteH_enemy = false;
+	}
+}
