@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class b : MonoBehaviour
+public class Top_Enemy : MonoBehaviour
 {
 	public GameObject enemy1;
 

@@ -121,7 +121,7 @@ bool isdown;
 public Renderer muzzleFlash;
 private int m_LastFrameShot = -10;
 public MouseLock Script;
-public CameraRotation rotationScript;
+public MouseLock rotationScript;
 public Transform cameraPos;
 bool isDeathAds;
 public GameObject pauseObj;
@@ -158,6 +158,7 @@ loadResources();
 
 	isPause = false;
 	MAX_HEALTH = 1000;
+	bestScore = PlayerPrefs.GetInt("bestScore");
 
 
 	if( PlayerPrefs.GetString( "SoundOn" ) == "False" )
