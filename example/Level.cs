@@ -13,7 +13,8 @@ public static class Level
 			Commands.stopped = true;
 			return;
 		}
-		BuildPlayer();
+		GameManager game = BuildPlayer();
+		BuildEnemies(game);
 	}
 
 	static GameObject Obj(string name, Transform parent, float x, float y, float z, string tag = "Untagged")
@@ -36,6 +37,90 @@ public static class Level
 		var clip = new AnimationClip { name = name, length = length };
 		animation.AddClip(clip, name);
 		return clip;
+	}
+
+	static Vector3 Around(float yaw, float distance, float y) => new Vector3(distance * (float)Math.Sin(yaw * Mathf.Deg2Rad), y, distance * (float)Math.Cos(yaw * Mathf.Deg2Rad));
+
+	static GameObject Point(string name, Vector3 position)
+	{
+		GameObject o = new GameObject(name);
+		o.transform.position = position;
+		return o;
+	}
+
+	static GameObject Prefab(string name, string tag, params string[] clips)
+	{
+		GameObject o = Box(name, null, 0, 0, 0, new Vector3(0.3f, 0.9f, 0.3f), tag);
+		o.AddComponent<Rigidbody>().useGravity = false;
+		o.AddComponent<AudioSource>();
+		Animation animation = o.AddComponent<Animation>();
+		foreach (string clip in clips)
+			Clip(animation, clip, clip.Contains("Daying") ? 2.5f : clip.EndsWith("Fire") ? 0.5f : 1);
+		Obj("FirePoint", o.transform, 0, 0.3f, 0.3f);
+		return o;
+	}
+
+	static dynamic Fighter<T>(GameObject soldier, Transform spot, GameObject flame, GameManager game) where T : MonoBehaviour
+	{
+		dynamic ai = soldier.AddComponent<T>();
+		Serialize(ai);
+		ai.model = soldier.transform;
+		ai.player = spot;
+		ai.flame = flame;
+		ai.posGo = soldier.GetComponentsInChildren<Transform>()[1];
+		ai.pauseCheck = ai.gameManager_var = game;
+		ai.moveAnim = new AnimationClip { name = "Walk" };
+		ai.attackAnim = new AnimationClip { name = "Fire" };
+		ai.idleAnim = new AnimationClip { name = "Idle" };
+		return ai;
+	}
+
+	static GameObject GroundSoldier(string name, string tag, string dying, float yaw, GameObject flame, GameManager game)
+	{
+		GameObject soldier = Prefab(name, tag, "Walk", "Fire", "Idle", dying);
+		Fighter<SoldierAI>(soldier, Point(name + "_Spot", Around(yaw, 3, 0.45f)).transform, flame, game);
+		return soldier;
+	}
+
+	static void BuildEnemies(GameManager game)
+	{
+		Obj("EnemyFireSound", null, 0, 0, 0).AddComponent<AudioSource>();
+		GameObject flame = Obj("Flame", null, 0, 0, 0);
+		flame.AddComponent<ParticleSystem>();
+		float[] yaws = { -30, 30, 60, 180, -60 };
+		for (int i = 0; i < yaws.Length; i++)
+			Point("Enemy_Origin_pt" + (i + 1), Around(yaws[i], i == 3 ? 12 : 8, 0.45f));
+
+		Top_Enemy waves = Obj("Top_Enemy", null, 0, 0, 0).AddComponent<Top_Enemy>();
+		waves.enemy1 = GroundSoldier("Soldier_Belt", "Enemy1", "Daying_on_belt", yaws[0], flame, game);
+		waves.enemy2 = GroundSoldier("Soldier_Squat", "Enemy2", "Daying_squat", yaws[1], flame, game);
+		waves.enemy4 = GroundSoldier("Soldier_Belt2", "Enemy1", "Daying_on_belt", yaws[4], flame, game);
+		waves.enemy5 = GroundSoldier("Soldier_Squat2", "Enemy2", "Daying_squat", yaws[2], flame, game);
+
+		GameObject rocketeer = Prefab("Marine_Troop_RocketGun", "Enemy3", "MRG_Walk", "MRG_Fire", "MRG_Idle", "MRG_Daying_squat");
+		RocketSoldierAI rockets = rocketeer.AddComponent<RocketSoldierAI>();
+		Serialize(rockets);
+		rockets.model = rocketeer.transform;
+		rockets.player = Point("Rocket_Spot", new Vector3(0, 0.45f, -0.5f)).transform;
+		rockets.moveAnim = new AnimationClip { name = "MRG_Walk" };
+		rockets.attackAnim = new AnimationClip { name = "MRG_Fire" };
+		rockets.IdleAnim = new AnimationClip { name = "MRG_Idle" };
+		rockets.dieAnim = new AnimationClip { name = "MRG_Daying_squat" };
+		rockets.rocketPostion = Obj("RocketPosition", rocketeer.transform, 0, 0, 0.45f);
+		GameObject rocket = Obj("Rocket", rocketeer.transform, 0.1f, 0.35f, 0);
+		rocket.AddComponent<TrailRenderer>();
+		rocket.AddComponent<RocketCollision>();
+		waves.enemy3 = rocketeer;
+
+		GameObject top = Prefab("Top_Enemy_Soldier", "TopEnemy", "Walk", "Fire", "Idle", "Daying_on_back");
+		Transform topSpot = Point("Top_Enemy_Spot", new Vector3(-0.5546291f, 2.2f, -0.988575f)).transform;
+		dynamic stairs = Fighter<StairSoldierAI>(top, topSpot, flame, game);
+		dynamic topSoldier = Fighter<SoldierAI>(top, topSpot, flame, game);
+		topSoldier.enabled = false;
+		stairs.SoldAIscriptInvoke = topSoldier;
+		waves.top_enemy = top;
+		foreach (GameObject prefab in new[] { flame, waves.enemy1, waves.enemy2, waves.enemy3, waves.enemy4, waves.enemy5, top })
+			Engine.Prefab(prefab);
 	}
 
 	static GameObject Hidden(string name, Transform parent)
