@@ -14,7 +14,11 @@ public static class Level
 			return;
 		}
 		GameManager game = BuildPlayer();
-		BuildEnemies(game);
+		GameObject flame = Obj("Flame", null, 0, 0, 0);
+		flame.AddComponent<ParticleSystem>();
+		BuildEnemies(game, flame);
+		BuildHelicopter(game, flame);
+		Engine.Prefab(flame);
 	}
 
 	static GameObject Obj(string name, Transform parent, float x, float y, float z, string tag = "Untagged")
@@ -48,7 +52,7 @@ public static class Level
 		return o;
 	}
 
-	static GameObject Prefab(string name, string tag, params string[] clips)
+	static GameObject Soldier(string name, string tag, params string[] clips)
 	{
 		GameObject o = Box(name, null, 0, 0, 0, new Vector3(0.3f, 0.9f, 0.3f), tag);
 		o.AddComponent<Rigidbody>().useGravity = false;
@@ -77,16 +81,14 @@ public static class Level
 
 	static GameObject GroundSoldier(string name, string tag, string dying, float yaw, GameObject flame, GameManager game)
 	{
-		GameObject soldier = Prefab(name, tag, "Walk", "Fire", "Idle", dying);
+		GameObject soldier = Soldier(name, tag, "Walk", "Fire", "Idle", dying);
 		Fighter<SoldierAI>(soldier, Point(name + "_Spot", Around(yaw, 3, 0.45f)).transform, flame, game);
 		return soldier;
 	}
 
-	static void BuildEnemies(GameManager game)
+	static void BuildEnemies(GameManager game, GameObject flame)
 	{
 		Obj("EnemyFireSound", null, 0, 0, 0).AddComponent<AudioSource>();
-		GameObject flame = Obj("Flame", null, 0, 0, 0);
-		flame.AddComponent<ParticleSystem>();
 		float[] yaws = { -30, 30, 60, 180, -60 };
 		for (int i = 0; i < yaws.Length; i++)
 			Point("Enemy_Origin_pt" + (i + 1), Around(yaws[i], i == 3 ? 12 : 8, 0.45f));
@@ -97,7 +99,7 @@ public static class Level
 		waves.enemy4 = GroundSoldier("Soldier_Belt2", "Enemy1", "Daying_on_belt", yaws[4], flame, game);
 		waves.enemy5 = GroundSoldier("Soldier_Squat2", "Enemy2", "Daying_squat", yaws[2], flame, game);
 
-		GameObject rocketeer = Prefab("Marine_Troop_RocketGun", "Enemy3", "MRG_Walk", "MRG_Fire", "MRG_Idle", "MRG_Daying_squat");
+		GameObject rocketeer = Soldier("Marine_Troop_RocketGun", "Enemy3", "MRG_Walk", "MRG_Fire", "MRG_Idle", "MRG_Daying_squat");
 		RocketSoldierAI rockets = rocketeer.AddComponent<RocketSoldierAI>();
 		Serialize(rockets);
 		rockets.model = rocketeer.transform;
@@ -112,15 +114,67 @@ public static class Level
 		rocket.AddComponent<RocketCollision>();
 		waves.enemy3 = rocketeer;
 
-		GameObject top = Prefab("Top_Enemy_Soldier", "TopEnemy", "Walk", "Fire", "Idle", "Daying_on_back");
+		GameObject top = Soldier("Top_Enemy_Soldier", "TopEnemy", "Walk", "Fire", "Idle", "Daying_on_back");
 		Transform topSpot = Point("Top_Enemy_Spot", new Vector3(-0.5546291f, 2.2f, -0.988575f)).transform;
 		dynamic stairs = Fighter<StairSoldierAI>(top, topSpot, flame, game);
 		dynamic topSoldier = Fighter<SoldierAI>(top, topSpot, flame, game);
 		topSoldier.enabled = false;
 		stairs.SoldAIscriptInvoke = topSoldier;
 		waves.top_enemy = top;
-		foreach (GameObject prefab in new[] { flame, waves.enemy1, waves.enemy2, waves.enemy3, waves.enemy4, waves.enemy5, top })
+		foreach (GameObject prefab in new[] { waves.enemy1, waves.enemy2, waves.enemy3, waves.enemy4, waves.enemy5, top })
 			Engine.Prefab(prefab);
+	}
+
+	static GameObject HeliAttacker(string name, string tag, string dying, float yaw, GameObject flame, GameManager game)
+	{
+		GameObject soldier = Soldier(name, tag, "Walk", "Fire", "Idle", dying);
+		Fighter<HeliSoldierAttackAI>(soldier, Point(name + "_Spot", Around(yaw, 2.2f, 0.45f)).transform, flame, game);
+		Engine.Prefab(soldier);
+		return soldier;
+	}
+
+	static HeliSoldierAI Rider(string name, string tag, string dying, float x, Transform heli, GameObject flame, GameManager game)
+	{
+		GameObject soldier = Soldier(name, tag, "Walk", "Fire", "Idle", "Run", dying);
+		soldier.transform.parent = heli;
+		soldier.transform.localPosition = new Vector3(x, -0.5f, 0.3f);
+		Transform spot = Obj(name + "_Landing_Spot", heli, x, -0.5f, -0.6f).transform;
+		dynamic rider = Fighter<HeliSoldierAI>(soldier, spot, flame, game);
+		rider.runAnim = new AnimationClip { name = "Run" };
+		rider.player2 = GameObject.Find("Player").transform;
+		rider.AIScriptInvoke = Fighter<SoldierAI>(soldier, spot, flame, game);
+		rider.AIScriptInvoke.enabled = rider.enabled = false;
+		return rider;
+	}
+
+	static void BuildHelicopter(GameManager game, GameObject flame)
+	{
+		GameObject heli = Obj("Enemy_Helicopter", null, -30, 4, 7);
+		heli.AddComponent<AudioSource>();
+		HeliScriptInvoke script = heli.AddComponent<HeliScriptInvoke>();
+		Serialize(script);
+		script.ArrivingScript = heli.AddComponent<HeliAI>();
+		script.ArrivingScript.target = Point("Heli_Target", new Vector3(-5, 4, 7)).transform;
+		script.ArrivingScript.maxMovementSpeed = 3;
+		script.DepartingScript = heli.AddComponent<HeliAIReturn>();
+		script.DepartingScript.target = Point("Heli_Return_Target", new Vector3(-5, 12, 40)).transform;
+		script.DepartingScript.maxMovementSpeed = 3;
+		script.ArrivingScript.enabled = script.DepartingScript.enabled = false;
+		heli.AddComponent<HeliMainWing>().topfan = Obj("Main_Rotor", heli.transform, 0, 0.8f, 0);
+		heli.AddComponent<HeliBackWingSpin>().backFan = Obj("Tail_Rotor", heli.transform, 0, 0.5f, -3);
+
+		script.heliEnemyInstantiation = heli.AddComponent<HeliEnemyInstantiate>();
+		script.heliEnemyInstantiation.enabled = false;
+		Point("ins", new Vector3(-4, 0.45f, 6));
+		script.heliEnemyInstantiation.sittingEnemy = HeliAttacker("Heli_Sitting_Enemy", "HeliSittingEnemy", "Daying_squat", -15, flame, game);
+		script.heliEnemyInstantiation.enemy1 = HeliAttacker("Heli_Enemy1", "HeliStandingEnemy", "Daying_on_belt", -45, flame, game);
+		script.heliEnemyInstantiation.enemy2 = HeliAttacker("Heli_Enemy2", "HeliStandingEnemy", "Daying_on_belt", -75, flame, game);
+		script.heliEnemyInstantiation.enemy3 = HeliAttacker("Heli_Enemy3", "HeliStandingEnemy", "Daying_on_belt", -105, flame, game);
+
+		script.heliSittingEnemyScriptOn = Rider("Heli_Sitting_Rider", "HeliSittingEnemy", "Daying_squat", -0.9f, heli.transform, flame, game);
+		script.heliStandingEnemy1ScriptOn = Rider("Heli_Rider1", "HeliStandingEnemy", "Daying_on_belt", -0.3f, heli.transform, flame, game);
+		script.heliStandingEnemy2ScriptOn = Rider("Heli_Rider2", "HeliStandingEnemy", "Daying_on_belt", 0.3f, heli.transform, flame, game);
+		script.heliStandingEnemy3ScriptOn = Rider("Heli_Rider3", "HeliStandingEnemy", "Daying_on_belt", 0.9f, heli.transform, flame, game);
 	}
 
 	static GameObject Hidden(string name, Transform parent)
