@@ -18,7 +18,30 @@ public static class Level
 		flame.AddComponent<ParticleSystem>();
 		BuildEnemies(game, flame);
 		BuildHelicopter(game, flame);
+		BuildSurfaces(game);
 		Engine.Prefab(flame);
+	}
+
+	static GameObject Effect(string name)
+	{
+		GameObject o = Obj(name, null, 0, 0, 0);
+		o.AddComponent<ParticleSystem>();
+		Engine.Prefab(o);
+		return o;
+	}
+
+	static void BuildSurfaces(GameManager game)
+	{
+		game.prefebFireEffect = Effect("FireEffect");
+		game.metalEffect = Effect("MetalEffect");
+		game.woodEffect = Effect("WoodEffect");
+		game.concreteEffect = Effect("ConcreteEffect");
+		game.waterEffect = Effect("WaterEffect");
+		Box("Metal_Container", null, 4, 1.3f, 0, new Vector3(0.5f, 2, 2), "Metal");
+		Box("Wood_Crate", null, 3.46f, 1.3f, -2, new Vector3(1, 1, 1), "Wood");
+		Box("Concrete_Wall", null, -4, 1.3f, 0, new Vector3(0.5f, 2, 2), "Concrete");
+		Box("Water", null, 0, -0.05f, 5, new Vector3(6, 0.1f, 6), "Water");
+		Box("Terrain", null, 0, -0.15f, 0, new Vector3(60, 0.1f, 60), "Untagged");
 	}
 
 	static GameObject Obj(string name, Transform parent, float x, float y, float z, string tag = "Untagged")

@@ -217,7 +217,7 @@ texsnipperPointer = Resources.Load("snipper", typeof(Texture)) as Texture;
 }
 void LateUpdate ()
 	{
-		if (m_LastFrameShot == Time.frameCount)
+		if (m_LastFrameShot == Time.frameCount - 1)
 			muzzleFlash.enabled = true;
 		else
 			muzzleFlash.enabled = false;
