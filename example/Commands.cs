@@ -94,10 +94,9 @@ public static class Commands
 		RaycastHit hit;
 		string aim = Physics.Raycast(Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0)), out hit) ? hit.collider.gameObject.name + " [" + hit.collider.tag + "]" : "nothing";
 		MouseLock look = game.GetComponent<MouseLock>();
-		return string.Format(CultureInfo.InvariantCulture, "t {0:0.00} | {1} | {2} | health {3:0.00} bar {4} | sound {5}{12}{6} | fov {7} | shown:{8} | aim {9} | look {10:0.#} {11:0.#}",
+		return string.Format(CultureInfo.InvariantCulture, "t {0:0.00} | {1} | {2} | health {3:0.00} bar {4} | sound {5}{6}{7} | fov {8} | shown:{9} | aim {10} | look {11:0.#} {12:0.#}",
 			Time.time, game.currentScoreText.text, game.bestScoreText.text, GameManager.MAX_HEALTH, bar, AudioListener.volume,
-			enemyFire != null && enemyFire.GetComponent<AudioSource>().mute ? " (enemy fire muted)" : "",
-			game.GetComponent<Camera>().fieldOfView, shown == "" ? " none" : shown, aim, look.rotationX, look.rotationY,
-			game.heliAudio.activeSelf ? " heli-audio" : "");
+			game.heliAudio.activeSelf ? " heli-audio" : "", enemyFire != null && enemyFire.GetComponent<AudioSource>().mute ? " (enemy fire muted)" : "",
+			game.GetComponent<Camera>().fieldOfView, shown == "" ? " none" : shown, aim, look.rotationX, look.rotationY);
 	}
 }

@@ -14,12 +14,10 @@ public static class Level
 			return;
 		}
 		GameManager game = BuildPlayer();
-		GameObject flame = Obj("Flame", null, 0, 0, 0);
-		flame.AddComponent<ParticleSystem>();
+		GameObject flame = Effect("Flame");
 		BuildEnemies(game, flame);
 		BuildHelicopter(game, flame);
 		BuildSurfaces(game);
-		Engine.Prefab(flame);
 	}
 
 	static GameObject Effect(string name)
@@ -68,12 +66,7 @@ public static class Level
 
 	static Vector3 Around(float yaw, float distance, float y) => new Vector3(distance * (float)Math.Sin(yaw * Mathf.Deg2Rad), y, distance * (float)Math.Cos(yaw * Mathf.Deg2Rad));
 
-	static GameObject Point(string name, Vector3 position)
-	{
-		GameObject o = new GameObject(name);
-		o.transform.position = position;
-		return o;
-	}
+	static GameObject Point(string name, Vector3 position) => Obj(name, null, position.x, position.y, position.z);
 
 	static GameObject Soldier(string name, string tag, params string[] clips)
 	{
@@ -106,6 +99,7 @@ public static class Level
 	{
 		GameObject soldier = Soldier(name, tag, "Walk", "Fire", "Idle", dying);
 		Fighter<SoldierAI>(soldier, Point(name + "_Spot", Around(yaw, 3, 0.45f)).transform, flame, game);
+		Engine.Prefab(soldier);
 		return soldier;
 	}
 
@@ -136,6 +130,7 @@ public static class Level
 		rocket.AddComponent<TrailRenderer>();
 		rocket.AddComponent<RocketCollision>();
 		waves.enemy3 = rocketeer;
+		Engine.Prefab(rocketeer);
 
 		GameObject top = Soldier("Top_Enemy_Soldier", "TopEnemy", "Walk", "Fire", "Idle", "Daying_on_back");
 		Transform topSpot = Point("Top_Enemy_Spot", new Vector3(-0.5546291f, 2.2f, -0.988575f)).transform;
@@ -144,8 +139,7 @@ public static class Level
 		topSoldier.enabled = false;
 		stairs.SoldAIscriptInvoke = topSoldier;
 		waves.top_enemy = top;
-		foreach (GameObject prefab in new[] { waves.enemy1, waves.enemy2, waves.enemy3, waves.enemy4, waves.enemy5, top })
-			Engine.Prefab(prefab);
+		Engine.Prefab(top);
 	}
 
 	static GameObject HeliAttacker(string name, string tag, string dying, float yaw, GameObject flame, GameManager game)

@@ -32,7 +32,7 @@ public class EnemyTests
 	}
 
 	[Fact]
-	public void GroundSoldiersWalkToTheirSpotsFacingThePlayerAndWearHealthDown()
+	public void GroundSoldiersWalkToTheirSpotsAndWearHealthDownWhileTheirLineMeetsThePlayer()
 	{
 		Play.Open();
 		Play.Run("wait 0.04");
@@ -48,19 +48,10 @@ public class EnemyTests
 		float before = GameManager.MAX_HEALTH;
 		Play.Run("wait 0.02");
 		Assert.Equal(5 * 0.04f, before - GameManager.MAX_HEALTH, 3);
-	}
-
-	[Fact]
-	public void OnlyASoldierWhoseLineMeetsThePlayerDoesDamage()
-	{
-		Play.Open();
-		Play.Run("wait 9");
-		Vector3 soldier = Clone("Soldier_Belt").transform.position;
 		GameObject wall = new GameObject("Wall");
-		wall.AddComponent<BoxCollider>();
-		wall.transform.position = soldier + (Play.Find("Capsule").transform.position - soldier) * 0.5f;
-		wall.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
-		float before = GameManager.MAX_HEALTH;
+		wall.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 0.3f);
+		wall.transform.position = (soldier.transform.position + Play.Find("Capsule").transform.position) * 0.5f;
+		before = GameManager.MAX_HEALTH;
 		Play.Run("wait 0.02");
 		Assert.Equal(4 * 0.04f, before - GameManager.MAX_HEALTH, 3);
 	}

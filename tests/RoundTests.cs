@@ -6,12 +6,13 @@ public class RoundTests
 	[Fact]
 	public void RoundStartsWithScoreBestFullHealthAndCrosshair()
 	{
-		GameManager game = Play.Open(best: 40);
+		GameManager game = Play.Open(soundOn: "", best: 40);
 		string status = Commands.Status();
 		Assert.Equal("Score : 0", game.currentScoreText.text);
 		Assert.Equal("Best : 40", game.bestScoreText.text);
 		Assert.Contains("health 1000.00 bar 194.3", status);
 		Assert.Contains("shown: crosshair", status);
+		Assert.Equal("True", PlayerPrefs.GetString("SoundOn"));
 		Assert.Equal(1, AudioListener.volume);
 		Assert.True(game.heliAudio.activeSelf);
 	}
@@ -23,14 +24,6 @@ public class RoundTests
 		Assert.Equal(0, AudioListener.volume);
 		Assert.False(game.heliAudio.activeSelf);
 		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
-	}
-
-	[Fact]
-	public void UnsetSoundStoresTrue()
-	{
-		Play.Open(soundOn: "");
-		Assert.Equal("True", PlayerPrefs.GetString("SoundOn"));
-		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]

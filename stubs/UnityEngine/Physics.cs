@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum RigidbodyConstraints { None = 0, FreezePositionY = 4, FreezeAll = 126 }
+	public enum RigidbodyConstraints { FreezePositionY = 4, FreezeAll = 126 }
 
 	public class Rigidbody : Component
 	{
