@@ -27,7 +27,6 @@ namespace UnityEngine
 
 		public static void Prefab(GameObject prefab)
 		{
-			prefab.inScene = false;
 			objects.Remove(prefab);
 			foreach (Transform child in prefab.transform.children)
 				Prefab(child.gameObject);

@@ -45,7 +45,6 @@ namespace UnityEngine
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; }
 		internal readonly List<Component> components = new List<Component>();
-		internal bool inScene = true;
 
 		public GameObject(string name)
 		{
