@@ -33,17 +33,24 @@ namespace UnityEngine
 	{
 		public Vector3 size = Vector3.one;
 
-		internal Vector3 min => transform.position - Extents();
-		internal Vector3 max => transform.position + Extents();
-
-		Vector3 Extents()
+		internal (Vector3 min, Vector3 max) Bounds()
 		{
-			Vector3 s = Vector3.Scale(size, transform.lossyScale);
-			return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) / 2;
+			Vector3 s = Vector3.Scale(size, transform.lossyScale), half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) / 2;
+			return (transform.position - half, transform.position + half);
 		}
 
-		internal bool Contains(Vector3 p) => p.x > min.x && p.x < max.x && p.y > min.y && p.y < max.y && p.z > min.z && p.z < max.z;
-		internal bool Touches(Collider o) => min.x < o.max.x && o.min.x < max.x && min.y < o.max.y && o.min.y < max.y && min.z < o.max.z && o.min.z < max.z;
+		internal bool Contains(Vector3 p)
+		{
+			var (min, max) = Bounds();
+			return p.x > min.x && p.x < max.x && p.y > min.y && p.y < max.y && p.z > min.z && p.z < max.z;
+		}
+
+		internal bool Touches(Collider other)
+		{
+			var (min, max) = Bounds();
+			var (otherMin, otherMax) = other.Bounds();
+			return min.x < otherMax.x && otherMin.x < max.x && min.y < otherMax.y && otherMin.y < max.y && min.z < otherMax.z && otherMin.z < max.z;
+		}
 	}
 
 	public class BoxCollider : Collider { }
@@ -88,9 +95,10 @@ namespace UnityEngine
 					continue;
 				float enter = 0, exit = float.MaxValue;
 				Vector3 normal = Vector3.zero;
+				var (min, max) = c.Bounds();
 				for (int axis = 0; axis < 3; axis++)
 				{
-					float o = Axis(origin, axis), v = Axis(d, axis), lo = Axis(c.min, axis), hi = Axis(c.max, axis);
+					float o = Axis(origin, axis), v = Axis(d, axis), lo = Axis(min, axis), hi = Axis(max, axis);
 					if (Math.Abs(v) < 1e-7f)
 					{
 						if (o < lo || o > hi)
