@@ -1,6 +1,5 @@
 // The stand-in engine's host side: the scene, the frame loop and level loading that Unity does for the scripts.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -110,13 +109,11 @@ namespace UnityEngine
 						next = c;
 				if (next == null)
 					return;
-				if (next.repeat > 0)
+				if (next.owner.gone || next.repeat <= 0)
+					calls.Remove(next);
+				else
 					next.due += next.repeat;
-				else
-					calls.Remove(next);
-				if (next.owner.gone)
-					calls.Remove(next);
-				else
+				if (!next.owner.gone)
 					Send(next.owner, next.method);
 			}
 		}
