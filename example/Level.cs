@@ -95,10 +95,10 @@ public static class Level
 		return ai;
 	}
 
-	static GameObject GroundSoldier(string name, string tag, string dying, float yaw, GameObject flame, GameManager game)
+	static GameObject Attacker<T>(string name, string tag, string dying, float yaw, float distance, GameObject flame, GameManager game) where T : MonoBehaviour
 	{
 		GameObject soldier = Soldier(name, tag, "Walk", "Fire", "Idle", dying);
-		Fighter<SoldierAI>(soldier, Point(name + "_Spot", Around(yaw, 3, 0.45f)).transform, flame, game);
+		Fighter<T>(soldier, Point(name + "_Spot", Around(yaw, distance, 0.45f)).transform, flame, game);
 		Engine.Prefab(soldier);
 		return soldier;
 	}
@@ -111,10 +111,10 @@ public static class Level
 			Point("Enemy_Origin_pt" + (i + 1), Around(yaws[i], i == 3 ? 12 : 8, 0.45f));
 
 		Top_Enemy waves = Obj("Top_Enemy", null, 0, 0, 0).AddComponent<Top_Enemy>();
-		waves.enemy1 = GroundSoldier("Soldier_Belt", "Enemy1", "Daying_on_belt", yaws[0], flame, game);
-		waves.enemy2 = GroundSoldier("Soldier_Squat", "Enemy2", "Daying_squat", yaws[1], flame, game);
-		waves.enemy4 = GroundSoldier("Soldier_Belt2", "Enemy1", "Daying_on_belt", yaws[4], flame, game);
-		waves.enemy5 = GroundSoldier("Soldier_Squat2", "Enemy2", "Daying_squat", yaws[2], flame, game);
+		waves.enemy1 = Attacker<SoldierAI>("Soldier_Belt", "Enemy1", "Daying_on_belt", yaws[0], 3, flame, game);
+		waves.enemy2 = Attacker<SoldierAI>("Soldier_Squat", "Enemy2", "Daying_squat", yaws[1], 3, flame, game);
+		waves.enemy4 = Attacker<SoldierAI>("Soldier_Belt2", "Enemy1", "Daying_on_belt", yaws[4], 3, flame, game);
+		waves.enemy5 = Attacker<SoldierAI>("Soldier_Squat2", "Enemy2", "Daying_squat", yaws[2], 3, flame, game);
 
 		GameObject rocketeer = Soldier("Marine_Troop_RocketGun", "Enemy3", "MRG_Walk", "MRG_Fire", "MRG_Idle", "MRG_Daying_squat");
 		RocketSoldierAI rockets = rocketeer.AddComponent<RocketSoldierAI>();
@@ -140,14 +140,6 @@ public static class Level
 		stairs.SoldAIscriptInvoke = topSoldier;
 		waves.top_enemy = top;
 		Engine.Prefab(top);
-	}
-
-	static GameObject HeliAttacker(string name, string tag, string dying, float yaw, GameObject flame, GameManager game)
-	{
-		GameObject soldier = Soldier(name, tag, "Walk", "Fire", "Idle", dying);
-		Fighter<HeliSoldierAttackAI>(soldier, Point(name + "_Spot", Around(yaw, 2.2f, 0.45f)).transform, flame, game);
-		Engine.Prefab(soldier);
-		return soldier;
 	}
 
 	static HeliSoldierAI Rider(string name, string tag, string dying, float x, Transform heli, GameObject flame, GameManager game)
@@ -183,10 +175,10 @@ public static class Level
 		script.heliEnemyInstantiation = heli.AddComponent<HeliEnemyInstantiate>();
 		script.heliEnemyInstantiation.enabled = false;
 		Point("ins", new Vector3(-4, 0.45f, 6));
-		script.heliEnemyInstantiation.sittingEnemy = HeliAttacker("Heli_Sitting_Enemy", "HeliSittingEnemy", "Daying_squat", -15, flame, game);
-		script.heliEnemyInstantiation.enemy1 = HeliAttacker("Heli_Enemy1", "HeliStandingEnemy", "Daying_on_belt", -45, flame, game);
-		script.heliEnemyInstantiation.enemy2 = HeliAttacker("Heli_Enemy2", "HeliStandingEnemy", "Daying_on_belt", -75, flame, game);
-		script.heliEnemyInstantiation.enemy3 = HeliAttacker("Heli_Enemy3", "HeliStandingEnemy", "Daying_on_belt", -105, flame, game);
+		script.heliEnemyInstantiation.sittingEnemy = Attacker<HeliSoldierAttackAI>("Heli_Sitting_Enemy", "HeliSittingEnemy", "Daying_squat", -15, 2.2f, flame, game);
+		script.heliEnemyInstantiation.enemy1 = Attacker<HeliSoldierAttackAI>("Heli_Enemy1", "HeliStandingEnemy", "Daying_on_belt", -45, 2.2f, flame, game);
+		script.heliEnemyInstantiation.enemy2 = Attacker<HeliSoldierAttackAI>("Heli_Enemy2", "HeliStandingEnemy", "Daying_on_belt", -75, 2.2f, flame, game);
+		script.heliEnemyInstantiation.enemy3 = Attacker<HeliSoldierAttackAI>("Heli_Enemy3", "HeliStandingEnemy", "Daying_on_belt", -105, 2.2f, flame, game);
 
 		script.heliSittingEnemyScriptOn = Rider("Heli_Sitting_Rider", "HeliSittingEnemy", "Daying_squat", -0.9f, heli.transform, flame, game);
 		script.heliStandingEnemy1ScriptOn = Rider("Heli_Rider1", "HeliStandingEnemy", "Daying_on_belt", -0.3f, heli.transform, flame, game);
