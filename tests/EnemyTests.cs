@@ -12,13 +12,13 @@ public class EnemyTests
 		string[] soldiers = { "Soldier_Belt", "Soldier_Squat", "Marine_Troop_RocketGun", "Soldier_Belt2", "Soldier_Squat2" };
 		string[] points = { "pt1", "pt2", "pt4", "pt5", "pt3" };
 		for (int i = 0; i < soldiers.Length; i++)
-			Assert.Equal(0, Vector3.Distance(Clone(soldiers[i]).transform.position, Play.Find("Enemy_Origin_" + points[i]).transform.position), 3);
+			Assert.Equal(0, Vector3.Distance(Clone(soldiers[i]).transform.position, GameObject.Find("Enemy_Origin_" + points[i]).transform.position), 3);
 		Play.Run("wait 1");
 		GameObject first = Clone("Soldier_Belt");
 		Object.Destroy(first);
 		Play.Run("wait 0.04");
 		Assert.True(first == null);
-		Assert.Equal(0, Vector3.Distance(Clone("Soldier_Belt").transform.position, Play.Find("Enemy_Origin_pt1").transform.position), 1);
+		Assert.Equal(0, Vector3.Distance(Clone("Soldier_Belt").transform.position, GameObject.Find("Enemy_Origin_pt1").transform.position), 1);
 		Play.Run("wait 1.9");
 		Assert.Null(Clone("Top_Enemy_Soldier"));
 		Play.Run("wait 0.1");
@@ -36,13 +36,13 @@ public class EnemyTests
 	{
 		Play.Open();
 		Play.Run("wait 0.04");
-		Assert.True(Play.Find("EnemyFireSound").GetComponent<AudioSource>().mute);
+		Assert.True(GameObject.Find("EnemyFireSound").GetComponent<AudioSource>().mute);
 		Play.Run("wait 3");
-		Assert.False(Play.Find("EnemyFireSound").GetComponent<AudioSource>().mute);
+		Assert.False(GameObject.Find("EnemyFireSound").GetComponent<AudioSource>().mute);
 		Play.Run("wait 6");
 		GameObject soldier = Clone("Soldier_Belt");
-		Assert.True(Vector3.Distance(soldier.transform.position, Play.Find("Soldier_Belt_Spot").transform.position) <= 0.1f);
-		Vector3 facing = soldier.transform.rotation * Vector3.forward, toPlayer = (Play.Find("Player").transform.position - soldier.transform.position).normalized;
+		Assert.True(Vector3.Distance(soldier.transform.position, GameObject.Find("Soldier_Belt_Spot").transform.position) <= 0.1f);
+		Vector3 facing = soldier.transform.rotation * Vector3.forward, toPlayer = (GameObject.Find("Player").transform.position - soldier.transform.position).normalized;
 		Assert.True(facing.x * toPlayer.x + facing.z * toPlayer.z > 0.99f);
 		Assert.True(soldier.GetComponent<Animation>().IsPlaying("Fire"));
 		float before = GameManager.MAX_HEALTH;
@@ -50,7 +50,7 @@ public class EnemyTests
 		Assert.Equal(5 * 0.04f, before - GameManager.MAX_HEALTH, 3);
 		GameObject wall = new GameObject("Wall");
 		wall.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 0.3f);
-		wall.transform.position = (soldier.transform.position + Play.Find("Capsule").transform.position) * 0.5f;
+		wall.transform.position = (soldier.transform.position + GameObject.Find("Capsule").transform.position) * 0.5f;
 		before = GameManager.MAX_HEALTH;
 		Play.Run("wait 0.02");
 		Assert.Equal(4 * 0.04f, before - GameManager.MAX_HEALTH, 3);
@@ -81,7 +81,7 @@ public class EnemyTests
 		Assert.True(top.transform.position.y > 1.2f && top.transform.position.y < 2.1f);
 		Assert.False(top.GetComponent<SoldierAI>().enabled);
 		Play.Run("wait 1");
-		Assert.True(Vector3.Distance(top.transform.position, Play.Find("Top_Enemy_Spot").transform.position) <= 0.1f);
+		Assert.True(Vector3.Distance(top.transform.position, GameObject.Find("Top_Enemy_Spot").transform.position) <= 0.1f);
 		Assert.True(top.GetComponent<SoldierAI>().enabled);
 		Assert.True(top.GetComponent<Animation>().IsPlaying("Fire"));
 	}
@@ -106,19 +106,19 @@ public class EnemyTests
 		GameManager game = Play.Open();
 		string output = Play.Run("wait 1");
 		Assert.Equal(999, GameManager.MAX_HEALTH);
-		Assert.NotNull(Play.Find("Rocket(Clone)"));
+		Assert.NotNull(GameObject.Find("Rocket(Clone)"));
 		Assert.False(game.explosion.activeSelf);
 		output += Play.Run("wait 0.7");
 		Assert.Contains("sound: explosionSound", output);
-		Assert.Null(Play.Find("Rocket(Clone)"));
+		Assert.Null(GameObject.Find("Rocket(Clone)"));
 		Assert.True(game.explosion.activeSelf);
-		Assert.True(Play.Find("Player").transform.localPosition.y > 0.392745f + 0.07f);
+		Assert.True(GameObject.Find("Player").transform.localPosition.y > 0.392745f + 0.07f);
 		Play.Run("wait 0.7");
-		Assert.Equal(0.392745f, Play.Find("Player").transform.localPosition.y);
+		Assert.Equal(0.392745f, GameObject.Find("Player").transform.localPosition.y);
 		Play.Run("wait 8.3");
-		Assert.Null(Play.Find("Rocket(Clone)"));
+		Assert.Null(GameObject.Find("Rocket(Clone)"));
 		Play.Run("wait 0.3");
-		Assert.NotNull(Play.Find("Rocket(Clone)"));
+		Assert.NotNull(GameObject.Find("Rocket(Clone)"));
 	}
 
 	[Fact]
@@ -129,13 +129,13 @@ public class EnemyTests
 		metal.AddComponent<BoxCollider>().size = new Vector3(2, 2, 0.2f);
 		metal.transform.position = new Vector3(0, 1, -2.5f);
 		string output = Play.Run("wait 1.5");
-		Assert.Null(Play.Find("Rocket(Clone)"));
+		Assert.Null(GameObject.Find("Rocket(Clone)"));
 		Assert.DoesNotContain("explosionSound", output);
 		Assert.False(game.explosion.activeSelf);
 		Object.Destroy(metal);
 		Play.Run("wait 9.5");
-		Assert.NotNull(Play.Find("Rocket(Clone)"));
-		GameObject rocket = Play.Find("Rocket(Clone)");
+		Assert.NotNull(GameObject.Find("Rocket(Clone)"));
+		GameObject rocket = GameObject.Find("Rocket(Clone)");
 		rocket.GetComponent<Rigidbody>().velocity = Vector3.zero;
 		Play.Run("wait 2");
 		Assert.True(rocket == null);
@@ -153,7 +153,7 @@ public class EnemyTests
 		Assert.True(game.gameOver.activeSelf);
 		Assert.False(game.Player_Gun.activeSelf);
 		Assert.False(game.GetComponent<MouseLock>().enabled);
-		Assert.Equal(1, output.Split("ad: full-screen ad").Length - 1);
+		Assert.Equal(1, Play.Count(output, "ad: full-screen ad"));
 		Assert.True(game.transform.localPosition.y < 0.9f);
 		Play.Run("wait 15");
 		Assert.Equal(0.15f, game.transform.localPosition.y, 2);

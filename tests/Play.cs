@@ -35,5 +35,5 @@ public static class Play
 		return output.ToString();
 	}
 
-	public static GameObject Find(string name) => GameObject.Find(name);
+	public static int Count(string output, string line) => output.Split(line).Length - 1;
 }

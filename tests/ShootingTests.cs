@@ -3,8 +3,6 @@ using Xunit;
 
 public class ShootingTests
 {
-	static int Count(string output, string line) => output.Split(line).Length - 1;
-
 	[Fact]
 	public void ShootingASoldierScoresOnceKillsItAndBringsItsReplacement()
 	{
@@ -15,9 +13,9 @@ public class ShootingTests
 		string output = Play.Run("fire 1.2");
 		Assert.Equal("Score : 10", game.currentScoreText.text);
 		Assert.True(soldier.GetComponent<Animation>().IsPlaying("Daying_on_belt"));
-		Assert.Equal(1, Count(output, "sound: hit"));
-		Assert.Equal(10, Count(output, "sound: FireSound"));
-		Assert.Equal(10, Count(output, "sound: shellSound"));
+		Assert.Equal(1, Play.Count(output, "sound: hit"));
+		Assert.Equal(10, Play.Count(output, "sound: FireSound"));
+		Assert.Equal(10, Play.Count(output, "sound: shellSound"));
 		Assert.NotNull(GameObject.Find("FireEffect(Clone)"));
 		Play.Run("wait 1.2");
 		Assert.False(soldier == null);
@@ -46,14 +44,14 @@ public class ShootingTests
 	{
 		Play.Open();
 		string output = Play.Run("fire 3.5");
-		Assert.Equal(30, Count(output, "sound: FireSound"));
-		Assert.Equal(1, Count(output, "sound: ReloadSound"));
+		Assert.Equal(30, Play.Count(output, "sound: FireSound"));
+		Assert.Equal(1, Play.Count(output, "sound: ReloadSound"));
 		Assert.True(Commands.Game.GunMachine.GetComponent<Animation>().IsPlaying("Reload"));
 		output = Play.Run("zoom", "fire 2.9");
 		Assert.False(GameManager.isSnipper);
-		Assert.Equal(0, Count(output, "sound: FireSound"));
+		Assert.Equal(0, Play.Count(output, "sound: FireSound"));
 		output = Play.Run("fire 8");
-		Assert.Equal(30, Count(output.Split("sound: ReloadSound")[0], "sound: FireSound"));
+		Assert.Equal(30, Play.Count(output.Split("sound: ReloadSound")[0], "sound: FireSound"));
 	}
 
 	[Fact]
