@@ -73,6 +73,19 @@ public class EnemyTests
 	}
 
 	[Fact]
+	public void SoldiersThatLoseTheirSpotAreFreedAndTheRocketSoldierStopsFiring()
+	{
+		Play.Open();
+		Play.Run("wait 9");
+		GameObject.Find("Soldier_Belt_Spot").transform.position = GameObject.Find("Rocket_Spot").transform.position = new Vector3(0, 0.45f, 200);
+		Play.Run("wait 0.02");
+		Assert.NotEqual(RigidbodyConstraints.FreezeAll, Clone("Soldier_Belt").GetComponent<Rigidbody>().constraints);
+		Assert.NotEqual(RigidbodyConstraints.FreezeAll, Clone("Marine_Troop_RocketGun").GetComponent<Rigidbody>().constraints);
+		Play.Run("wait 2");
+		Assert.Null(GameObject.Find("Rocket(Clone)"));
+	}
+
+	[Fact]
 	public void TopEnemyClimbsToItsSpotAndHandsOverToSoldierAI()
 	{
 		Play.Open();

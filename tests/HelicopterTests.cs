@@ -53,6 +53,15 @@ public class HelicopterTests
 	}
 
 	[Fact]
+	public void HelicopterKeepsToItsTopSpeedFlyingTheOtherWay()
+	{
+		Play.Open();
+		Vector3 start = Heli.transform.position = new Vector3(20, 4, 7);
+		Play.Run("wait 35.96");
+		Assert.InRange(Vector3.Distance(start, Heli.transform.position), 2.8f, 3);
+	}
+
+	[Fact]
 	public void DroppedSoldiersStandStillWhilePaused()
 	{
 		Play.Open();

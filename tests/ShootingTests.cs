@@ -63,10 +63,13 @@ public class ShootingTests
 		Play.Run("fire 0.4");
 		Assert.Equal("Score : 0", game.currentScoreText.text);
 		Assert.False(soldier.GetComponent<Animation>().IsPlaying("Daying_on_belt"));
-		Play.Run("fire 0.1");
+		Play.Run("drag 60 0", "fire 0.1");
+		Assert.Contains("aim Heli_Sitting_Enemy(Clone)", Commands.Status());
+		Assert.Equal("Score : 0", game.currentScoreText.text);
+		Play.Run("drag -60 0", "fire 0.1");
 		Assert.Equal("Score : 30", game.currentScoreText.text);
 		Assert.True(soldier.GetComponent<Animation>().IsPlaying("Daying_on_belt"));
-		Assert.Equal(0, game.heliEnemyHealth);
+		Assert.False(game.heliEnemyHealth.ContainsKey(soldier));
 	}
 
 	[Fact]

@@ -30,7 +30,7 @@ public class HeliAI : MonoBehaviour
 	{
 		Vector3 forward = target.position - base.transform.position;
 		forward.y -= verticalDistance;
-		base.transform.position += Vector3.Min(forward * Time.deltaTime, forward.normalized * maxMovementSpeed * Time.deltaTime);
+		base.transform.position += Vector3.ClampMagnitude(forward * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 	}
 
 	public virtual void heliReadyToFly()

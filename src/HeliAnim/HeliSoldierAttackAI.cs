@@ -28,6 +28,8 @@ public class HeliSoldierAttackAI : MonoBehaviour
 
 	private float tempspeed;
 
+	private RigidbodyConstraints tempconstraints;
+
 	public float localSpeed;
 
 	public GameManager pauseCheck;
@@ -49,6 +51,7 @@ public class HeliSoldierAttackAI : MonoBehaviour
 	public virtual void Start()
 	{
 		tempspeed = localSpeed;
+		tempconstraints = ((Rigidbody)GetComponent(typeof(Rigidbody))).constraints;
 		((Animation)model.GetComponent(typeof(Animation)))[moveAnim.name].wrapMode = WrapMode.Loop;
 		((Animation)model.GetComponent(typeof(Animation)))[attackAnim.name].wrapMode = WrapMode.Once;
 	}
@@ -97,6 +100,7 @@ public class HeliSoldierAttackAI : MonoBehaviour
 		{
 			((Animation)model.GetComponent(typeof(Animation)))[attackAnim.name].layer = -1;
 			localSpeed = tempspeed;
+			((Rigidbody)GetComponent(typeof(Rigidbody))).constraints = tempconstraints;
 		}
 	}
 

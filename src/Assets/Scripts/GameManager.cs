@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -111,7 +112,7 @@ public int SelWeapon = 1;
 Rect rectFire;
 int score;
 int bestScore;
-public int heliEnemyHealth = 0;
+public Dictionary<GameObject, int> heliEnemyHealth = new Dictionary<GameObject, int>();
 
 public GameObject Player_Gun;
 public CharacterController character;
@@ -560,8 +561,8 @@ public virtual void HeliStandingEnemy()
 {
 fireEffect = (GameObject) Instantiate (prefebFireEffect,hit.point,transform.rotation);
 Destroy (fireEffect, 0.25f);
-heliEnemyHealth = heliEnemyHealth + 1;
-if(heliEnemyHealth == 5)
+heliEnemyHealth[hit.collider.gameObject] = heliEnemyHealth.GetValueOrDefault(hit.collider.gameObject) + 1;
+if(heliEnemyHealth[hit.collider.gameObject] == 5)
 {
 
 if(((Animation)hit.collider.GetComponent(typeof(Animation))).IsPlaying("Daying_on_belt") == false)
@@ -576,7 +577,7 @@ if(((Animation)hit.collider.GetComponent(typeof(Animation))).IsPlaying("Daying_o
 
 	Destroy (hit.collider.gameObject,2.5f);
 	
-	heliEnemyHealth = 0;
+	heliEnemyHealth.Remove(hit.collider.gameObject);
 }
 }
 public virtual void HeliSittingEnemy(){
@@ -584,9 +585,9 @@ public virtual void HeliSittingEnemy(){
 fireEffect = (GameObject) Instantiate (prefebFireEffect,hit.point,transform.rotation);
 Destroy (fireEffect, 0.25f);
 
-heliEnemyHealth = heliEnemyHealth + 1;
+heliEnemyHealth[hit.collider.gameObject] = heliEnemyHealth.GetValueOrDefault(hit.collider.gameObject) + 1;
 
-if(heliEnemyHealth == 5)
+if(heliEnemyHealth[hit.collider.gameObject] == 5)
 {
 if(((Animation)hit.collider.GetComponent(typeof(Animation))).IsPlaying("Daying_squat")== false)
 	{
@@ -599,7 +600,7 @@ if(((Animation)hit.collider.GetComponent(typeof(Animation))).IsPlaying("Daying_s
 	
 	Destroy (hit.collider.gameObject,1.5f);
 	
-	heliEnemyHealth = 0;
+	heliEnemyHealth.Remove(hit.collider.gameObject);
 }
 }
 

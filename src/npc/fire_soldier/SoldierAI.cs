@@ -17,6 +17,7 @@ public class SoldierAI : MonoBehaviour
 	public AudioClip zombieAttack2;
 	public Transform model;
 	private float tempspeed;
+	private RigidbodyConstraints tempconstraints;
 	public float localSpeed = 0.8f;	
 	public GameManager pauseCheck;
 	public GameManager gameManager_var;
@@ -26,6 +27,7 @@ public class SoldierAI : MonoBehaviour
 	public virtual void Start ()
 	{
 		tempspeed = localSpeed;
+		tempconstraints = GetComponent<Rigidbody>().constraints;
 		model.GetComponent<Animation>()[moveAnim.name].wrapMode = WrapMode.Loop;
 		model.GetComponent<Animation>()[attackAnim.name].wrapMode = WrapMode.Once;
 		Invoke("EnemySound",3);
@@ -76,6 +78,7 @@ public class SoldierAI : MonoBehaviour
 			{		
 				model.GetComponent<Animation>()[attackAnim.name].layer = -1;
 				localSpeed = tempspeed;
+				GetComponent<Rigidbody>().constraints = tempconstraints;
 			}
 		}
 	}

@@ -7,6 +7,7 @@ public class RocketSoldierAI : MonoBehaviour
 
 	public float attackDist = 5;
 	private float tempspeed;
+	private RigidbodyConstraints tempconstraints;
 	public float localSpeed = 9;
 	public AnimationClip moveAnim;
 	public AnimationClip attackAnim;
@@ -32,6 +33,7 @@ public class RocketSoldierAI : MonoBehaviour
 	public virtual void Start ()
 	{
 		tempspeed = localSpeed;
+		tempconstraints = GetComponent<Rigidbody>().constraints;
 		model.GetComponent<Animation>()[moveAnim.name].wrapMode = WrapMode.Loop;
 		model.GetComponent<Animation>()[attackAnim.name].wrapMode = WrapMode.Once;
 		model.GetComponent<Animation>()[IdleAnim.name].wrapMode = WrapMode.Once;
@@ -87,6 +89,9 @@ public class RocketSoldierAI : MonoBehaviour
 			{
 				model.GetComponent<Animation>()[attackAnim.name].layer = -1;
 				localSpeed = tempspeed;
+				GetComponent<Rigidbody>().constraints = tempconstraints;
+				CancelInvoke("Anim");
+				isAttackAnimationStart = false;
 			}
 		}
 	}
