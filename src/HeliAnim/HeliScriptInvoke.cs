@@ -57,7 +57,7 @@ public class HeliScriptInvoke : MonoBehaviour
 
 	public virtual void StartHeliAudio()
 	{
-		((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(enemyHeliAudio, 2f);
+		GetComponent<AudioSource>().PlayOneShot(enemyHeliAudio, 2f);
 	}
 
 	public virtual void StopHeliAudio()

@@ -61,44 +61,44 @@ public class HeliSoldierAI : MonoBehaviour
 	public virtual void Start()
 	{
 		tempspeed = localSpeed;
-		((Animation)model.GetComponent(typeof(Animation)))[moveAnim.name].wrapMode = WrapMode.Loop;
-		((Animation)model.GetComponent(typeof(Animation)))[attackAnim.name].wrapMode = WrapMode.Once;
+		model.GetComponent<Animation>()[moveAnim.name].wrapMode = WrapMode.Loop;
+		model.GetComponent<Animation>()[attackAnim.name].wrapMode = WrapMode.Once;
 	}
 
 	public virtual void Update()
 	{
 		if (GameManager.isPause)
 		{
-			((Animation)model.GetComponent(typeof(Animation))).Stop();
+			model.GetComponent<Animation>().Stop();
 			return;
 		}
 		if (GameManager.MAX_HEALTH <= 0)
 		{
-			((Animation)model.GetComponent(typeof(Animation))).Play(idleAnim.name);
+			model.GetComponent<Animation>().Play(idleAnim.name);
 			return;
 		}
 		if (!(Vector3.Distance(model.position, player.position) <= attackDist) && jump)
 		{
-			if (((Animation)model.GetComponent(typeof(Animation))).IsPlaying("Daying_on_belt") || ((Animation)model.GetComponent(typeof(Animation))).IsPlaying("Daying_squat") || ((Animation)model.GetComponent(typeof(Animation))).IsPlaying("Daying_on_back"))
+			if (model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || model.GetComponent<Animation>().IsPlaying("Daying_squat") || model.GetComponent<Animation>().IsPlaying("Daying_on_back"))
 			{
-				((Animation)model.GetComponent(typeof(Animation))).Stop(moveAnim.name);
+				model.GetComponent<Animation>().Stop(moveAnim.name);
 			}
 			else
 			{
 				model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9f);
 				model.eulerAngles = new Vector3(0f, model.eulerAngles.y, 0f);
 				Vector3 direction = model.TransformDirection(0f, 0f, localSpeed);
-				((Rigidbody)GetComponent(typeof(Rigidbody))).MovePosition(new Vector3(((Rigidbody)GetComponent(typeof(Rigidbody))).position.x, ((Rigidbody)GetComponent(typeof(Rigidbody))).position.y, ((Rigidbody)GetComponent(typeof(Rigidbody))).position.z) + direction * Time.deltaTime);
-				((Animation)model.GetComponent(typeof(Animation))).Play(moveAnim.name);
+				GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + direction * Time.deltaTime);
+				model.GetComponent<Animation>().Play(moveAnim.name);
 			}
 		}
 		if (!(Vector3.Distance(model.position, player.position) > attackDist))
 		{
 			jump = false;
-			((Animation)model.GetComponent(typeof(Animation))).Stop(moveAnim.name);
-			((Animation)model.GetComponent(typeof(Animation))).Play(runAnim.name);
-			((Rigidbody)GetComponent(typeof(Rigidbody))).constraints = RigidbodyConstraints.FreezePositionY;
-			((Rigidbody)GetComponent(typeof(Rigidbody))).constraints = RigidbodyConstraints.FreezeAll;
+			model.GetComponent<Animation>().Stop(moveAnim.name);
+			model.GetComponent<Animation>().Play(runAnim.name);
+			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
+			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 			if (!(Vector3.Distance(model.position, player2.position) <= attackDist))
 			{
 				AIScriptInvoke.enabled = true;
@@ -113,9 +113,9 @@ public class HeliSoldierAI : MonoBehaviour
 				rotation.z = 0f;
 				base.transform.rotation = rotation;
 				localSpeed = 0f;
-				((Animation)model.GetComponent(typeof(Animation))).Stop(runAnim.name);
+				model.GetComponent<Animation>().Stop(runAnim.name);
 				Attack();
-				((Rigidbody)GetComponent(typeof(Rigidbody))).constraints = RigidbodyConstraints.FreezeAll;
+				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 			}
 		}
 	}
@@ -123,15 +123,15 @@ public class HeliSoldierAI : MonoBehaviour
 	public virtual void Attack()
 	{
 		GameObject gameObject = default(GameObject);
-		if (!((Animation)model.GetComponent(typeof(Animation))).IsPlaying(attackAnim.name) && !((Animation)model.GetComponent(typeof(Animation))).IsPlaying("Daying_on_belt") && !((Animation)model.GetComponent(typeof(Animation))).IsPlaying("MRG_Daying_squat") && !((Animation)model.GetComponent(typeof(Animation))).IsPlaying("Daying_squat"))
+		if (!model.GetComponent<Animation>().IsPlaying(attackAnim.name) && !model.GetComponent<Animation>().IsPlaying("Daying_on_belt") && !model.GetComponent<Animation>().IsPlaying("MRG_Daying_squat") && !model.GetComponent<Animation>().IsPlaying("Daying_squat"))
 		{
 			gameObject = (GameObject)UnityEngine.Object.Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
 		}
-		((Animation)model.GetComponent(typeof(Animation)))[attackAnim.name].layer = 1;
-		((Animation)model.GetComponent(typeof(Animation))).Play(attackAnim.name);
+		model.GetComponent<Animation>()[attackAnim.name].layer = 1;
+		model.GetComponent<Animation>().Play(attackAnim.name);
 		UnityEngine.Object.Destroy(gameObject, 0.07f);
-		((Animation)GetComponent(typeof(Animation))).CrossFade(idleAnim.name, 0.2f);
-		((Animation)model.GetComponent(typeof(Animation))).Stop(idleAnim.name);
+		GetComponent<Animation>().CrossFade(idleAnim.name, 0.2f);
+		model.GetComponent<Animation>().Stop(idleAnim.name);
 		Vector3 position = checkHitByEnemy.transform.position - base.transform.position;
 		RaycastHit hitInfo = default(RaycastHit);
 		if (Physics.Raycast(base.transform.position, position, out hitInfo) && hitInfo.collider.tag == "Player")
