@@ -228,8 +228,8 @@ void Update ()
 
 if(RocketSoldierAI.isRocketFire)
 {	
-	explosion.gameObject.SetActive(true);
-	((ParticleSystem)explosion.gameObject.GetComponent(typeof(ParticleSystem))).Play();
+	explosion.SetActive(true);
+	explosion.GetComponent<ParticleSystem>().Play();
 	RocketSoldierAI.isRocketFire = false;
 	AudioSource.PlayClipAtPoint(explosionSound, transform.position);
 	InvokeRepeating("Shake", 0f, 0.1f);
@@ -329,11 +329,11 @@ if (isPause || currentHealth <= 0)
 		
 		// for snipper
 		if (isSnipper) {
-			((Camera)GetComponent(typeof(Camera))).fieldOfView = 10;
+			GetComponent<Camera>().fieldOfView = 10;
 			zoomImage.SetActive(true);
 		}
 		else {
-				((Camera)GetComponent(typeof(Camera))).fieldOfView = 40;
+				GetComponent<Camera>().fieldOfView = 40;
 				zoomImage.SetActive(false);
 		}
 
@@ -344,7 +344,7 @@ BulletFire (); //no GetkeyDown becaues of automatic firing
 
 public virtual void pauseBtnScript() 
 { 
-	((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(buttonClick, 2);
+	GetComponent<AudioSource>().PlayOneShot(buttonClick, 2);
 
 	AdsManager.ShowAd();
 	AdsManager.ShowBannerAd();
@@ -362,7 +362,7 @@ public virtual void resumeBtnScript( )
 			AudioListener.volume = 1;
 		}
 		pauseObj.SetActive( false );
-		((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(buttonClick, 2);
+		GetComponent<AudioSource>().PlayOneShot(buttonClick, 2);
 	}
 
 public virtual void rePlayBtnScript() 
@@ -372,7 +372,7 @@ public virtual void rePlayBtnScript()
 				heliAudio.SetActive(true);
 				AudioListener.volume = 1;
 			}
-			((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(buttonClick, 2);
+			GetComponent<AudioSource>().PlayOneShot(buttonClick, 2);
 			StartCoroutine(Load());	
 			pauseObj.SetActive( false );
 			gameOver.SetActive( false );
@@ -383,7 +383,7 @@ public virtual void menuBtnScript()
 { 
 		if( PlayerPrefs.GetString("SoundOn") == "True" )
 			AudioListener.volume = 1;
-		((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(buttonClick, 2);
+		GetComponent<AudioSource>().PlayOneShot(buttonClick, 2);
 		StartCoroutine(Load());		
 		pauseObj.SetActive( false );
 	gameOver.SetActive( false );
@@ -409,13 +409,13 @@ public virtual void BulletFire () {
 				{
 					if (playerGunBurst > 0)
 					{
-					if(!GunMachine.GetComponent(typeof(Animation)).GetComponent<Animation>().isPlaying)
+					if(!GunMachine.GetComponent<Animation>().isPlaying)
 					{
 								m_LastFrameShot = Time.frameCount;
 		
 								AudioSource.PlayClipAtPoint(FireSound,transform.position);
-								((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(shellSound, 1);
-								GunMachine.GetComponent(typeof(Animation)).GetComponent<Animation>().Play("Fire");	
+								GetComponent<AudioSource>().PlayOneShot(shellSound, 1);
+								GunMachine.GetComponent<Animation>().Play("Fire");	
 
 								if (playerGunBurst>0)
 									playerGunBurst-=1;
@@ -445,7 +445,7 @@ public virtual void BulletFire () {
 public virtual void ReloadWeapon () {
 	
 	AudioSource.PlayClipAtPoint(ReloadSound,transform.position);
-	GunMachine.GetComponent(typeof(Animation)).GetComponent<Animation>().Play("Reload");
+	GunMachine.GetComponent<Animation>().Play("Reload");
 	timeReload = (int)(Time.time + 4); //calculating the time taken for reload animation
 	
 	isReloadSec = true;
@@ -474,19 +474,19 @@ public virtual void OnColliderHit() {
 		} else if (t == "Metal") {
 			GameObject metalEff = (GameObject) Instantiate (metalEffect, hit.point,transform.rotation);
 			Destroy (metalEff, 1.0f);
-			((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(metalSound, 2);
+			GetComponent<AudioSource>().PlayOneShot(metalSound, 2);
 		} else if (t == "Wood") {
 			GameObject woodEff = (GameObject) Instantiate (woodEffect, hit.point,transform.rotation);
 			Destroy (woodEff, 1.0f);
-			((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(woodSound, 2);
+			GetComponent<AudioSource>().PlayOneShot(woodSound, 2);
 		} else if (t == "Concrete") {
 			GameObject concreteEff = (GameObject) Instantiate (concreteEffect, hit.point,transform.rotation);
 			Destroy (concreteEff, 1.0f);
-			((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(concreteSound, 2);
+			GetComponent<AudioSource>().PlayOneShot(concreteSound, 2);
 		} else if (t == "Water") {
 			GameObject waterEff = (GameObject) Instantiate (waterEffect, hit.point,transform.rotation);
 			Destroy (waterEff, 1.0f);
-			((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(waterSound, 5);
+			GetComponent<AudioSource>().PlayOneShot(waterSound, 5);
 		} else {
 			print ("Nothing");
 		}
@@ -501,13 +501,13 @@ Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 public virtual void HitEnemy1(){
 fireEffect = (GameObject) Instantiate (prefebFireEffect,hit.point,transform.rotation);
 Destroy (fireEffect, 0.25f);
-if(((Animation)hit.collider.GetComponent(typeof(Animation))).IsPlaying("Daying_on_belt") == false)
+if(hit.collider.GetComponent<Animation>().IsPlaying("Daying_on_belt") == false)
 {
 	score = score + 10;
 	PlayeHitSound();
 }
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation)))["Daying_on_belt"].layer = 2;
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation))).Play("Daying_on_belt");
+	hit.collider.gameObject.GetComponent<Animation>()["Daying_on_belt"].layer = 2;
+	hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
 	
 	Destroy (hit.collider.gameObject,2.5f);
 }
@@ -515,14 +515,14 @@ public virtual void HitEnemy2()
 {
 fireEffect = (GameObject) Instantiate (prefebFireEffect,hit.point,transform.rotation);
 Destroy (fireEffect, 0.25f);
-if(((Animation)hit.collider.GetComponent(typeof(Animation))).IsPlaying("Daying_squat")== false)
+if(hit.collider.GetComponent<Animation>().IsPlaying("Daying_squat")== false)
 	{
 		PlayeHitSound();
 		score = score + 10;
 	}
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation)))["Daying_squat"].speed = 0.7f;
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation)))["Daying_squat"].layer = 3;
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation))).Play("Daying_squat");
+	hit.collider.gameObject.GetComponent<Animation>()["Daying_squat"].speed = 0.7f;
+	hit.collider.gameObject.GetComponent<Animation>()["Daying_squat"].layer = 3;
+	hit.collider.gameObject.GetComponent<Animation>().Play("Daying_squat");
 	
 	Destroy (hit.collider.gameObject,1.5f);
 }
@@ -531,14 +531,14 @@ public virtual void HitEnemy3()
 
 fireEffect = (GameObject) Instantiate (prefebFireEffect,hit.point,transform.rotation);
 Destroy (fireEffect, 0.25f);
-if(((Animation)hit.collider.GetComponent(typeof(Animation))).IsPlaying("MRG_Daying_squat")== false)
+if(hit.collider.GetComponent<Animation>().IsPlaying("MRG_Daying_squat")== false)
 	{
 		PlayeHitSound();
 		score = score + 10;
 	}
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation)))["MRG_Daying_squat"].speed = 0.7f;
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation)))["MRG_Daying_squat"].layer = 4;
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation))).Play("MRG_Daying_squat");
+	hit.collider.gameObject.GetComponent<Animation>()["MRG_Daying_squat"].speed = 0.7f;
+	hit.collider.gameObject.GetComponent<Animation>()["MRG_Daying_squat"].layer = 4;
+	hit.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_squat");
 	
 	Destroy (hit.collider.gameObject,1.5f);
 }
@@ -546,14 +546,14 @@ public virtual void HitTopEnemy()
 {
 fireEffect = (GameObject) Instantiate (prefebFireEffect,hit.point,transform.rotation);
 Destroy (fireEffect, 0.25f);
-if(((Animation)hit.collider.GetComponent(typeof(Animation))).IsPlaying("Daying_on_back")== false)
+if(hit.collider.GetComponent<Animation>().IsPlaying("Daying_on_back")== false)
 	{
 		PlayeHitSound();
 		score = score + 10;
 	}
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation)))["Daying_on_back"].speed = 0.7f;
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation)))["Daying_on_back"].layer = 3;
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation))).Play("Daying_on_back");
+	hit.collider.gameObject.GetComponent<Animation>()["Daying_on_back"].speed = 0.7f;
+	hit.collider.gameObject.GetComponent<Animation>()["Daying_on_back"].layer = 3;
+	hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_back");
 	
 	Destroy (hit.collider.gameObject,1.5f);
 }
@@ -565,14 +565,14 @@ heliEnemyHealth[hit.collider.gameObject] = heliEnemyHealth.GetValueOrDefault(hit
 if(heliEnemyHealth[hit.collider.gameObject] == 5)
 {
 
-if(((Animation)hit.collider.GetComponent(typeof(Animation))).IsPlaying("Daying_on_belt") == false)
+if(hit.collider.GetComponent<Animation>().IsPlaying("Daying_on_belt") == false)
 {
 		score = score + 30;
 		PlayeHitSound();
 }
 
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation)))["Daying_on_belt"].layer = 2;
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation))).Play("Daying_on_belt");
+	hit.collider.gameObject.GetComponent<Animation>()["Daying_on_belt"].layer = 2;
+	hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
 
 
 	Destroy (hit.collider.gameObject,2.5f);
@@ -589,14 +589,14 @@ heliEnemyHealth[hit.collider.gameObject] = heliEnemyHealth.GetValueOrDefault(hit
 
 if(heliEnemyHealth[hit.collider.gameObject] == 5)
 {
-if(((Animation)hit.collider.GetComponent(typeof(Animation))).IsPlaying("Daying_squat")== false)
+if(hit.collider.GetComponent<Animation>().IsPlaying("Daying_squat")== false)
 	{
 		PlayeHitSound();
 		score = score + 30;
 	}
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation)))["Daying_squat"].speed = 0.7f;
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation)))["Daying_squat"].layer = 3;
-	((Animation)hit.collider.gameObject.GetComponent(typeof(Animation))).Play("Daying_squat");
+	hit.collider.gameObject.GetComponent<Animation>()["Daying_squat"].speed = 0.7f;
+	hit.collider.gameObject.GetComponent<Animation>()["Daying_squat"].layer = 3;
+	hit.collider.gameObject.GetComponent<Animation>().Play("Daying_squat");
 	
 	Destroy (hit.collider.gameObject,1.5f);
 	
@@ -609,14 +609,14 @@ public virtual void PlayeHitSound()
 
 	int playerHitWord = Random.Range(0,5);
 	if(playerHitWord == 0)
-		((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(hit1EnemyDownSound, 1);
+		GetComponent<AudioSource>().PlayOneShot(hit1EnemyDownSound, 1);
 	else if(playerHitWord == 1)
-	((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(hit2GoodShotCommanderSound, 1);
+	GetComponent<AudioSource>().PlayOneShot(hit2GoodShotCommanderSound, 1);
 	else if(playerHitWord == 2)
-	((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(hit3WellDoneSound, 1);
+	GetComponent<AudioSource>().PlayOneShot(hit3WellDoneSound, 1);
 	else if(playerHitWord == 3)
-	((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(hit4TheActionsHereSound, 1);
-	else ((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(hit5TheyWontGetAwaySound, 1);
+	GetComponent<AudioSource>().PlayOneShot(hit4TheActionsHereSound, 1);
+	else GetComponent<AudioSource>().PlayOneShot(hit5TheyWontGetAwaySound, 1);
 }
 
 public virtual void Shake(){
@@ -646,6 +646,6 @@ GameObject.Find("Player").transform.localPosition = temp1;
 
 public virtual void PlayerGotHit()
 {
-((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(playerGotHit, 5);
+GetComponent<AudioSource>().PlayOneShot(playerGotHit, 5);
 }
 }
