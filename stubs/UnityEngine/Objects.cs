@@ -100,7 +100,6 @@ namespace UnityEngine
 		internal override bool gone => destroyed || gameObject.destroyed;
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		internal virtual Component Clone() => (Component)MemberwiseClone();
 	}
