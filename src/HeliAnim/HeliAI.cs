@@ -28,9 +28,9 @@ public class HeliAI : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 forward = target.position - base.transform.position;
+		Vector3 forward = target.position - transform.position;
 		forward.y -= verticalDistance;
-		base.transform.position += Vector3.ClampMagnitude(forward * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
+		transform.position += Vector3.ClampMagnitude(forward * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 	}
 
 	public virtual void heliReadyToFly()

@@ -22,9 +22,9 @@ public class HeliAIReturn : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 forward = target.position - base.transform.position;
+		Vector3 forward = target.position - transform.position;
 		forward.y += verticalDistance;
-		base.transform.position += Vector3.ClampMagnitude(forward * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
+		transform.position += Vector3.ClampMagnitude(forward * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 		HeliAI.heliEnemiesJumpOut = false;
 		HeliScriptInvoke.shouldInstanteH_enemy = false;
 	}

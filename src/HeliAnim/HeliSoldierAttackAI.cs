@@ -79,19 +79,19 @@ public class HeliSoldierAttackAI : MonoBehaviour
 				model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9f);
 				model.eulerAngles = new Vector3(0f, model.eulerAngles.y, 0f);
 				Vector3 direction = model.TransformDirection(0f, 0f, localSpeed);
-				GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + direction * Time.deltaTime);
+				GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + direction * Time.deltaTime);
 				model.GetComponent<Animation>().Play(moveAnim.name);
 			}
 		}
 		if (!(Vector3.Distance(model.position, player.position) > attackDist))
 		{
 			target = GameObject.Find("Player").transform;
-			Vector3 forward = target.position - base.transform.position;
+			Vector3 forward = target.position - transform.position;
 			Quaternion rotation = Quaternion.LookRotation(forward * 2f);
 			checkHitByEnemy = GameObject.Find("Capsule").transform;
 			rotation.x = 0f;
 			rotation.z = 0f;
-			base.transform.rotation = rotation;
+			transform.rotation = rotation;
 			localSpeed = 0f;
 			Attack();
 			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
@@ -106,25 +106,25 @@ public class HeliSoldierAttackAI : MonoBehaviour
 
 	public virtual void Attack()
 	{
-		GameObject gameObject = default(GameObject);
+		GameObject flames1 = null;
 		if (!model.GetComponent<Animation>().IsPlaying(attackAnim.name) && !model.GetComponent<Animation>().IsPlaying("Daying_on_belt") && !model.GetComponent<Animation>().IsPlaying("MRG_Daying_squat") && !model.GetComponent<Animation>().IsPlaying("Daying_squat"))
 		{
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
+			flames1 = (GameObject)Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
 		}
 		model.GetComponent<Animation>()[attackAnim.name].layer = 1;
 		model.GetComponent<Animation>().Play(attackAnim.name);
-		UnityEngine.Object.Destroy(gameObject, 0.07f);
+		Destroy(flames1, 0.07f);
 		GetComponent<Animation>().CrossFade(idleAnim.name, 0.2f);
 		model.GetComponent<Animation>().Stop(idleAnim.name);
-		Vector3 position = checkHitByEnemy.transform.position - base.transform.position;
-		RaycastHit hitInfo = default(RaycastHit);
-		if (Physics.Raycast(base.transform.position, position, out hitInfo) && hitInfo.collider.tag == "Player")
+		Vector3 direction = checkHitByEnemy.transform.position - transform.position;
+		RaycastHit hitInfo;
+		if (Physics.Raycast(transform.position, direction, out hitInfo) && hitInfo.collider.tag == "Player")
 		{
 			GameManager.MAX_HEALTH -= 0.08f;
-			Vector3 vector = hitInfo.point - base.transform.position;
-			Vector3 vector2 = Vector3.Reflect(vector, hitInfo.normal);
-			Debug.DrawLine(base.transform.position, hitInfo.point, Color.red);
-			Debug.DrawRay(hitInfo.point, vector2, Color.green);
+			Vector3 incidenceVector = hitInfo.point - transform.position;
+			Vector3 reflectionVector = Vector3.Reflect(incidenceVector, hitInfo.normal);
+			Debug.DrawLine(transform.position, hitInfo.point, Color.red);
+			Debug.DrawRay(hitInfo.point, reflectionVector, Color.green);
 		}
 	}
 }
