@@ -11,7 +11,7 @@ public static class Play
 	{
 		Application.platform = platform;
 		GameManager.isSnipper = false;
-		RocketSoldierAI.isRocketFire = HeliAI.heliEnemiesJumpOut = HeliAIReturn.heliDepart = HeliScriptInvoke.shouldInstanteH_enemy = false;
+		RocketSoldierAI.isRocketFire = HeliAI.heliEnemiesJumpOut = HeliAIReturn.heliDepart = HeliScriptInvoke.shouldInstantiateHeliEnemy = false;
 		PlayerPrefs.SetString("SoundOn", soundOn);
 		PlayerPrefs.SetInt("bestScore", best);
 		Commands.Open();

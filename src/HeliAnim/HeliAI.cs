@@ -46,6 +46,6 @@ public class HeliAI : MonoBehaviour
 
 	public virtual void ShouldInstantiateHeliEnemy()
 	{
-		HeliScriptInvoke.shouldInstanteH_enemy = true;
+		HeliScriptInvoke.shouldInstantiateHeliEnemy = true;
 	}
 }

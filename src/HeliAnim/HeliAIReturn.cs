@@ -26,6 +26,6 @@ public class HeliAIReturn : MonoBehaviour
 		forward.y += verticalDistance;
 		transform.position += Vector3.ClampMagnitude(forward * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 		HeliAI.heliEnemiesJumpOut = false;
-		HeliScriptInvoke.shouldInstanteH_enemy = false;
+		HeliScriptInvoke.shouldInstantiateHeliEnemy = false;
 	}
 }

@@ -17,7 +17,7 @@ public class HeliScriptInvoke : MonoBehaviour
 	public HeliSoldierAI heliStandingEnemy3ScriptOn;
 
 	[NonSerialized]
-	public static bool shouldInstanteH_enemy;
+	public static bool shouldInstantiateHeliEnemy;
 
 	public HeliEnemyInstantiate heliEnemyInstantiation;
 
@@ -44,7 +44,7 @@ public class HeliScriptInvoke : MonoBehaviour
 			heliStandingEnemy1ScriptOn.enabled = true;
 			heliStandingEnemy3ScriptOn.enabled = true;
 		}
-		if (shouldInstanteH_enemy)
+		if (shouldInstantiateHeliEnemy)
 		{
 			heliEnemyInstantiation.enabled = true;
 		}
