@@ -158,7 +158,7 @@ loadResources();
 	guiSkin.customStyles[2].fontSize = (int)(SW * 0.02f);
 
 	isPause = false;
-	MAX_HEALTH = 1000;
+	MAX_HEALTH = INITIAL_HEALTH;
 	bestScore = PlayerPrefs.GetInt("bestScore");
 
 
@@ -292,7 +292,7 @@ healthBar  = (currentHealth/100) * (btnHealthWidth/1.23f);
 
 else{
 currentHealth = MAX_HEALTH;
-healthBar  = (currentHealth/1000) * (btnHealthWidth/1.23f); 
+healthBar  = (currentHealth/INITIAL_HEALTH) * (btnHealthWidth/1.23f); 
 }
 GUI.DrawTexture(new Rect(SH *0.059f, btnHealthY + btnHealthY * 1.8f, healthBar, btnHealthHeight - btnHealthHeight * 1.6f), clockFG);
 GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
