@@ -621,10 +621,9 @@ public virtual void PlayeHitSound()
 
 public virtual void Shake(){
 
-            Vector3 temp1 = GameObject.Find("Player").transform.localPosition;
-		   float temp2 = GameObject.Find("Player").transform.localPosition.y + 0.08f;
-		   temp1.y = temp2;
-		   GameObject.Find("Player").transform.localPosition = temp1;
+            Vector3 playerPosition = GameObject.Find("Player").transform.localPosition;
+		   playerPosition.y += 0.08f;
+		   GameObject.Find("Player").transform.localPosition = playerPosition;
 		}
 
 public virtual void CameraRepositioning(){
@@ -637,10 +636,9 @@ print ("Back to orignal position");
 
 public virtual void StopShake(){
 CancelInvoke("Shake");
-float temp2 =  0.392745f;
-Vector3 temp1 = GameObject.Find("Player").transform.localPosition;
-temp1.y = temp2;
-GameObject.Find("Player").transform.localPosition = temp1;
+Vector3 playerPosition = GameObject.Find("Player").transform.localPosition;
+playerPosition.y = 0.392745f;
+GameObject.Find("Player").transform.localPosition = playerPosition;
 }
 
 
