@@ -60,7 +60,7 @@ public class StairSoldierAI : MonoBehaviour
 					model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 					model.eulerAngles = new Vector3(0,model.eulerAngles.y,0);
 			        Vector3 forward1 = model.TransformDirection(0,localSpeed, 0);
-			        GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x ,GetComponent<Rigidbody>().position.y , GetComponent<Rigidbody>().position.z )+ forward1 * Time.deltaTime);
+			        GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + forward1 * Time.deltaTime);
 					model.GetComponent<Animation>().Play(moveAnim.name);
 				}
 			}

@@ -59,7 +59,7 @@ public class RocketSoldierAI : MonoBehaviour
 		{
 			if (Vector3.Distance(model.position, player.position) > attackDist ) 
 			{
-				if(model.GetComponent<Animation>().transform.GetComponent<Animation>().IsPlaying("MRG_Daying_squat"))
+				if(model.GetComponent<Animation>().IsPlaying("MRG_Daying_squat"))
 			    {
 					model.GetComponent<Animation>().Stop(moveAnim.name);
 			    }
@@ -69,7 +69,7 @@ public class RocketSoldierAI : MonoBehaviour
 				model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 				model.eulerAngles = new Vector3(0,model.eulerAngles.y,0);
 		        Vector3 forward1 = model.TransformDirection(0, 0,localSpeed);
-		        GetComponent<Rigidbody> ().MovePosition(new Vector3(GetComponent<Rigidbody> ().position.x ,GetComponent<Rigidbody> ().position.y , GetComponent<Rigidbody> ().position.z )+ forward1 * Time.deltaTime);
+		        GetComponent<Rigidbody> ().MovePosition(GetComponent<Rigidbody> ().position + forward1 * Time.deltaTime);
 				model.GetComponent<Animation>().Play(moveAnim.name);
 				 if(!isZombieRun)
 					{
@@ -165,7 +165,7 @@ public class RocketSoldierAI : MonoBehaviour
 						}
 						else
 						{
-							Destroy(prefebRL.gameObject);
+							Destroy(prefebRL);
 						}
 					}
 					children[length1].gameObject.transform.localPosition = new Vector3(100f,100.294334f,100f);
